@@ -12,7 +12,7 @@ $(DB): $(SITE)/App_Data/coe.sql
 	sqlite3 $@ < $<
 
 run: all
-	(cd $(SITE) && exec fastcgi-mono-server4 /applications=/:. /socket=tcp:127.0.0.1:9000) & exec nginx -p . -c nginx.conf
+	(cd $(SITE) && exec fastcgi-mono-server4 /applications=/:. /socket=tcp:127.0.0.1:9000) & trap 'kill $$!' INT; nginx -p . -c nginx.conf
 
 test:
 	rm -f $(DB) && $(MAKE)
