@@ -123,8 +123,9 @@ public partial class ExamAttendance : System.Web.UI.Page
 		SheetView sheet = Subjectspread.Sheets[0];
 		sheet.ColumnCount = 6;
 		sheet.RowCount = dt.Rows.Count + 1;
+		string[] header = "S.No,Roll No,Reg No,Student Name,Subject Code,Attendance".Split(',');
 		for (int c = 0; c < 6; c++)
-			sheet.ColumnHeader.Cells[0, c].Text = "S.No,Roll No,Reg No,Student Name,Subject Code,Attendance".Split(',')[c];
+			sheet.ColumnHeader.Cells[0, c].Text = header[c];
 		sheet.Cells[0, 1].Text = "Select for All";
 		sheet.Cells[0, 5].CellType = new ComboBoxCellType(new string[] { "", "P", "A" }) { AutoPostBack = true };
 		sheet.Cells[0, 5].Text = "";
@@ -141,8 +142,9 @@ public partial class ExamAttendance : System.Web.UI.Page
 	protected void Subjectspread_UpdateCommand(object sender, SpreadCommandEventArgs e)
 	{
 		string all = e.SheetView.Cells[0, 5].Text;
-		for (int r = 1; e.SheetView.ActiveRow == 0 && all != "" && r < e.SheetView.RowCount; r++)
-			e.SheetView.Cells[r, 5].Text = all;
+		if (e.SheetView.ActiveRow == 0 && all != "")
+			for (int r = 1; r < e.SheetView.RowCount; r++)
+				e.SheetView.Cells[r, 5].Text = all;
 	}
 
 	protected void Savebtn_Click(object sender, EventArgs e)
