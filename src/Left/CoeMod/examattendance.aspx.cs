@@ -124,7 +124,7 @@ public partial class ExamAttendance : System.Web.UI.Page
 		sheet.ColumnCount = 6;
 		sheet.RowCount = dt.Rows.Count + 1;
 		string[] header = "S.No,Roll No,Reg No,Student Name,Subject Code,Attendance".Split(',');
-		for (int c = 0; c < 6; c++)
+		for (int c = 0; c < sheet.ColumnCount; c++)
 			sheet.ColumnHeader.Cells[0, c].Text = header[c];
 		sheet.Cells[0, 1].Text = "Select for All";
 		sheet.Cells[0, 5].CellType = new ComboBoxCellType(new string[] { "", "P", "A" }) { AutoPostBack = true };
