@@ -52,7 +52,7 @@
                             <asp:CheckBoxList ID="cbl_College" runat="server" AutoPostBack="true" OnSelectedIndexChanged="cbl_College_SelectedIndexChanged">
                             </asp:CheckBoxList>
                         </asp:Panel>
-                        <asp:PopupControlExtender ID="popupce_sem" TargetControlID="txt_College" PopupControlID="panel_college"
+                        <asp:PopupControlExtender ID="popupce_college" TargetControlID="txt_College" PopupControlID="panel_college"
                             Position="Bottom" runat="server">
                         </asp:PopupControlExtender>
                     </td>
